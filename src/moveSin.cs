@@ -20,15 +20,9 @@ public class moveSin : MonoBehaviour
     void Update()
     {
         float distCovered = (Time.time - startTime) * speed;
-        // Fraction of the path covered; 1 means the end marker is reached.
-        float fracJourney = distCovered / journeyLength;
+        // Fraction of the path covered, folded back and forth: 1 is the end marker, 0 the start.
+        float fracJourney = Mathf.PingPong(distCovered / journeyLength, 1f);
 
-        // Exact float equality rarely holds, so this reversal seldom triggers.
-        if (transform.position == endMarker.position)
-            fracJourney *= -1;
-
-
-        // Lerp clamps the fraction to 0..1, so the object stops at the end marker.
         transform.position = Vector3.Lerp(startMarker.position, endMarker.position, fracJourney);
     }
 }
