@@ -21,8 +21,8 @@ public class ShotManager : MonoBehaviour
         // Euler y is turned to radians so the impulse goes along the alien's facing on the x-z
         // plane.
         rb.AddForce(
-            Mathf.Sin(transform.eulerAngles.y* 3.1415927f / 180f) * thrust * PlayerMananger.charge, 0f, 
-            Mathf.Cos(transform.eulerAngles.y * 3.1415927f / 180f) * thrust * PlayerMananger.charge,
+            Mathf.Sin(transform.eulerAngles.y* Mathf.PI / 180f) * thrust * PlayerMananger.charge, 0f, 
+            Mathf.Cos(transform.eulerAngles.y * Mathf.PI / 180f) * thrust * PlayerMananger.charge,
             ForceMode.Impulse);
         // Charge is consumed here, so each launch needs a fresh charge.
         PlayerMananger.charge = 0f;
